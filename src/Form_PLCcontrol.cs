@@ -206,8 +206,18 @@ namespace SLC1_N
 
         private void Form_PLCcontrol_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // A jog button still held when the form closes gets no MouseUp, so its false write
+            // is made here, before the subscribers are dropped.
+            if (bt_M1020.BackColor == System.Drawing.Color.DodgerBlue) bt_M1020_MouseUp(sender, null);
+            if (bt_M1021.BackColor == System.Drawing.Color.DodgerBlue) bt_M1021_MouseUp(sender, null);
+            if (bt_M1023.BackColor == System.Drawing.Color.DodgerBlue) bt_M1023_MouseUp(sender, null);
+            if (bt_M1024.BackColor == System.Drawing.Color.DodgerBlue) bt_M1024_MouseUp(sender, null);
+            if (bt_M1026.BackColor == System.Drawing.Color.DodgerBlue) bt_M1026_MouseUp(sender, null);
+            if (bt_M1027.BackColor == System.Drawing.Color.DodgerBlue) bt_M1027_MouseUp(sender, null);
+            if (bt_M1029.BackColor == System.Drawing.Color.DodgerBlue) bt_M1029_MouseUp(sender, null);
+            if (bt_M1030.BackColor == System.Drawing.Color.DodgerBlue) bt_M1030_MouseUp(sender, null);
             // Dropping every subscriber means a handler that still fires during or after closing
-            // invokes nothing. The null-conditional calls then do nothing, so no coil write
+            // invokes nothing. The null-conditional calls then do nothing, so no later coil write
             // reaches the main screen once this form is closing.
             Signal_PLC_WriteCoil = null;//保证主界面可以关闭控制面板
         }

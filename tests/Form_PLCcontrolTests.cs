@@ -50,6 +50,16 @@ public class Form_PLCcontrolTests
         }
     }
 
+    [Fact]
+    public void Closing_while_a_jog_button_is_held_writes_its_coil_false()
+    {
+        PLC plc = new PLC();
+        Form_PLCcontrol form = Open(plc);
+        Mouse(Find(form, "bt_M1026"), "OnMouseDown");
+        form.Close();
+        Assert.False(plc.Coils[1026]);
+    }
+
     [Theory]
     [InlineData("bt_M1022_down", 1022, true)]
     [InlineData("bt_M1022_up", 1022, false)]
