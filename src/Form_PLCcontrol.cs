@@ -6,10 +6,10 @@ namespace SLC1_N
     public partial class Form_PLCcontrol : Form
     {
         /// <summary>
-        /// msg carries the coil address and mode carries the state to write. True is the pressed,
+        /// address is the coil address and state is the state to write. True is the pressed,
         /// down or extended side.
         /// </summary>
-        public delegate void MySignalHandler(int msg, bool mode);
+        public delegate void MySignalHandler(int address, bool state);
 
         /// <summary>
         /// The subscriber performs the controller write. With no subscriber attached, every button
